@@ -1,0 +1,13 @@
+using System;
+using System.Security.Permissions;
+
+namespace ElementaryExtensions
+{
+	public enum ЄApplicationType
+	{
+		Unspecified,
+		GUI,
+		Console,
+		Service
+	}
+}

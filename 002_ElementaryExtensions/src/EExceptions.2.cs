@@ -1,0 +1,7 @@
+using System.Security.Permissions;
+
+using Microsoft.Win32;
+
+namespace ElementaryExtensions
+{
+}

@@ -1,0 +1,9 @@
+namespace ElementaryExtensions {
+    /// <preliminary>X</preliminary>
+    public enum ЄConsoleDialogListNumeration {
+        Normal,
+        StartFromZero,
+        EndWithZero,
+    }
+
+}

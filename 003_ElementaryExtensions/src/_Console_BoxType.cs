@@ -1,0 +1,7 @@
+namespace ElementaryExtensions
+{
+    public static partial class ЄConsole
+    {
+        enum HeaderFooterType { Normal, Shallow, Title }
+    }
+}

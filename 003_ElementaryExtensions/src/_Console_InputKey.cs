@@ -1,0 +1,10 @@
+namespace ElementaryExtensions
+{
+    public static partial class ЄConsole
+    {
+        enum InputKey
+        {
+            Other, PrintableChar, Backspace, ClearInput, AcceptInput, CancelInput
+        }
+    }
+}

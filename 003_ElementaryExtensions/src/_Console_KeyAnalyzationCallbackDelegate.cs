@@ -1,0 +1,11 @@
+using System;
+
+
+
+namespace ElementaryExtensions
+{
+    public static partial class ЄConsole
+    {
+        delegate object KeyAnalyzationCallback(ConsoleKeyInfo keyInfo);
+    }
+}

@@ -1,0 +1,10 @@
+using ElementaryExtensions.Properties;
+
+
+
+namespace ElementaryExtensions
+{
+    public static partial class ЄConsole
+    {
+    }
+}

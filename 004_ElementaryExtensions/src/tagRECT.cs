@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using Microsoft.VisualC;
+
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[DebugInfoInPDB]
+[System.Runtime.CompilerServices.NativeCppClass]
+[MiscellaneousBits(65)]
+internal struct tagRECT
+{
+    private int hiddenField;
+}

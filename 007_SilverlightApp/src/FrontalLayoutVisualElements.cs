@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace SilverlightApp
+{
+    public partial class FrontalLayout
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SilverlightApp
+{
+    public class MyException:Exception
+    {
+        public MyException(string message):base(message)
+        {
+        }
+    }
+}

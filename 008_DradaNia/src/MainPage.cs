@@ -1,0 +1,17 @@
+using System.Windows;
+
+namespace DradaNia
+{
+    public partial class MainPage : PageBase
+    {
+        public MainPage()
+        {
+            InitializeComponent();
+        }
+
+        private void StartPage_Loaded(object sender, RoutedEventArgs e)
+        {
+            App.SetMainWindowPageTitle();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ShaperTerminal
+{
+    internal enum AddressOrValue
+    {
+        Address,
+        Value
+    }
+}

@@ -1,0 +1,8 @@
+namespace ShaperTerminal
+{
+    internal enum FrequencyOrMagnitude
+    {
+        Frequency,
+        Magnitude
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace XHelpers {
+	[Flags]
+	public enum XConsoleInputOptions {
+		None = 0,
+		RequireNonEmpty = 1,
+		DisallowCancellation = 2,
+		PasswordMasking = 4
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace XHelpers
+{
+  public static class XAppDomain
+  {
+    static XAppDomain()
+    {
+      Library.Access();
+    }
+
+    public static Boolean IsDefault()
+    {
+      return AppDomain.CurrentDomain.IsDefaultAppDomain();
+    }
+  }
+}

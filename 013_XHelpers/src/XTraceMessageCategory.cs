@@ -1,0 +1,10 @@
+namespace XHelpers
+{
+    public enum XTraceMessageCategory
+    {
+        Neutral,
+        Information,
+        Warning,
+        Error
+    }
+}
