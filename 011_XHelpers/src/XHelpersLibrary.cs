@@ -20,7 +20,7 @@ namespace XHelpers
             if (!XOps.IsOneOf(XPlatform.Bitness, 32, 64))
                 throw new XInvalidEnvironmentException("XHelpers Library is designed for 32/64-bit platforms only.");
 
-            if (!XOperatingSystem.IsWindows2KOrLater())
+            if (!XOperatingSystem.IsWindows2KOrLater() && Environment.OSVersion.Platform != PlatformID.Unix) // Mono on Unix stands for Windows
                 throw new XInvalidEnvironmentException("XHelpers Library requires \"Windows 2000\" or later OS.");
         }
     }

@@ -29,7 +29,7 @@ namespace XHelpers
         private static volatile Thread _MainThread_;
         //------------------------------------------
 
-        private static volatile Int32 _InteractsWithDesktop_;  // 0/false, 1/true, -1/not_specified
+        private static volatile Int32 _InteractsWithDesktop_ = -1;  // 0/false, 1/true, -1/not_specified
         //-------------------------------------------------------
 
         public static Boolean IsInteractsWithDesktopSpecified

@@ -37,6 +37,11 @@ namespace XHelpers
         AlwaysReturnNonEmptyArray = 0x08,
 
         /// <summary>
+        /// Specifies that elements keep their whitespace characters (are not trimmed).
+        /// </summary>
+        KeepElementWhiteSpace = 0x10,
+
+        /// <summary>
         /// Client code emulation: default trimming mode.
         /// </summary>
         TrimElement = TrimElementStart | TrimElementEnd,

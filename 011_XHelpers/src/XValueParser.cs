@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
@@ -44,12 +45,12 @@ namespace XHelpers
 
     public static T ParseInvariant<T>(String src) where T : struct
     {
-      return Parse<T>(src, new Object[] { null });
+      return Parse<T>(src, new Object[] { CultureInfo.InvariantCulture });
     }
 
     public static T ParseInvariant<T>(String src, T def) where T : struct
     {
-      return Parse(src, new Object[] { null }, def);
+      return Parse(src, new Object[] { CultureInfo.InvariantCulture }, def);
     }
 
 
@@ -100,13 +101,13 @@ namespace XHelpers
     public static Boolean TryParseInvariant<T>(String src,
       out T dst) where T : struct
     {
-      return TryParse(src, new Object[] { null }, out dst);
+      return TryParse(src, new Object[] { CultureInfo.InvariantCulture }, out dst);
     }
 
     public static Boolean TryParseInvariant<T>(String src, T def,
       out T dst) where T : struct
     {
-      return TryParse(src, new Object[] { null }, def, out dst);
+      return TryParse(src, new Object[] { CultureInfo.InvariantCulture }, def, out dst);
     }
 
 
@@ -156,13 +157,13 @@ namespace XHelpers
     public static Boolean TryParseInvariant<T>(String src,
       out T dst, out XParseValueException e) where T : struct
     {
-      return TryParse(src, new Object[] { null }, out dst, out e);
+      return TryParse(src, new Object[] { CultureInfo.InvariantCulture }, out dst, out e);
     }
 
     public static Boolean TryParseInvariant<T>(String src, T def,
       out T dst, out XParseValueException e) where T : struct
     {
-      return TryParse(src, new Object[] { null }, def, out dst, out e);
+      return TryParse(src, new Object[] { CultureInfo.InvariantCulture }, def, out dst, out e);
     }
 
 

@@ -83,7 +83,7 @@ namespace XHelpers
             if (!IsIndexInValidBounds(array, index)) throw new XElementNotFoundException();
         }
 
-        public static T GetAtZeroBasedIndex<T>(T[] array, int zeroBazedIdx)
+        public static T GetAtZeroBasedIndex<T>(this T[] array, int zeroBazedIdx)
         {
             return array[RelativeIndex(array, zeroBazedIdx)];
 
@@ -639,7 +639,7 @@ namespace XHelpers
 
         #region Append
 
-        public static T[] Concatenate<T>(T[] array_1, T[] array_2)
+        public static T[] Concatenate<T>(this T[] array_1, T[] array_2)
         {
             XArgCheck.VerifyNotNulls(array_1, array_2);
 
@@ -654,7 +654,7 @@ namespace XHelpers
             return result;
         }
 
-        public static T[] Append<T>(T[] array, params T[] values)
+        public static T[] Append<T>(this T[] array, params T[] values)
         {
             return Concatenate(array, values);
         }
@@ -722,7 +722,7 @@ namespace XHelpers
 
         #region Prefix
 
-        public static T[] Prefix<T>(T[] array, T value)
+        public static T[] Prefix<T>(this T[] array, T value)
         {
             return Concatenate(new T[] { value }, array);
         }

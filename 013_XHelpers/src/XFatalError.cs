@@ -1,12 +1,11 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Text;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
-using System.Windows;
-using System.Windows.Threading;
 
 namespace XHelpers
 {
@@ -47,7 +46,7 @@ namespace XHelpers
 		#region Multithread synchronization and minimization locks
 
 		private static XFatalErrorFlags _Flags_ = XFatalErrorFlags.ShowReport;
-		private static volatile Dispatcher _Dispatcher_;
+		private static volatile Action<string, string> _ReportHandler_;
 		private static volatile bool _ShowReport_;
 		private static XFatalErrorEmergencyHandler _EmergencyHandler_;
 		private static XFatalErrorEmergencyHandler _EmergencyFinalHandler_;
@@ -93,8 +92,22 @@ namespace XHelpers
 		public static XFatalErrorFlags Flags
 		{
 			get { lock( typeof(XFatalError) ) return _Flags_; }
-			set { lock( typeof(XFatalError) ) _Flags_ = value; }
+			set { lock( typeof(XFatalError) ) {
+				_Flags_ = value;
+				AppDomain.CurrentDomain.UnhandledException -= AppDomain_UnhandledExceptionHandler;
+				if( ( value & XFatalErrorFlags.UnhandledExceptionEvent ) != 0 )
+					AppDomain.CurrentDomain.UnhandledException += AppDomain_UnhandledExceptionHandler;
+			} }
 		}
+		#endregion
+
+		#region ReportHandler
+		/// <summary>
+		/// Gets or sets the method that shows the error report to the user (message, caption); a UI library
+		/// sets it (XHelpers.Windows shows a message box on the dispatcher). When null, the report is written
+		/// to the console's error output.
+		/// </summary>
+		public static Action<string, string> ReportHandler { get; set; }
 		#endregion
 
 		#region EmergencyHandler and EmergencyFinalHandler
@@ -268,9 +281,9 @@ namespace XHelpers
 			//
 			_RaiseThread_ = Thread.CurrentThread;
 			lock( _ErrorTimeAccessSyncObject_ ) _ErrorTime_ = DateTime.Now;			
-			_Dispatcher_ = XApplication.GetDispatcherSpecification();
+			_ReportHandler_ = ( _Flags_ & XFatalErrorFlags.ShowSystemMessageBox ) != 0 ? ShowSystemMessageBox : ReportHandler ?? ShowConsoleReport;
 
-			_ShowReport_ = ( _Flags_ & XFatalErrorFlags.ShowReport ) != 0 && _Dispatcher_ != null;
+			_ShowReport_ = ( _Flags_ & ( XFatalErrorFlags.ShowReport | XFatalErrorFlags.ShowNotice | XFatalErrorFlags.ShowSystemMessageBox ) ) != 0 && _ReportHandler_ != null;
 			
 			// Put application name for any case.
 			ObtainApplicationName();
@@ -293,7 +306,7 @@ namespace XHelpers
 				Thread terminationThread = new Thread( TerminationThreadRoutine );
 				FatalErrorParameters parameters = new FatalErrorParameters( assembly, cause, message, e, stackTrace );
 
-				if( _ShowReport_ && _Dispatcher_ != null ) {
+				if( _ShowReport_ && _ReportHandler_ != null ) {
 					// Save error data in variables for lambda in closure mode for using it in other thread.	
 					string errorMessage = String.Format( "___ Fatal error in «{0}»: ___\r\n\n{1}\n\n*** Application will be terminated! ***",
 						_MainModuleName_,
@@ -311,16 +324,9 @@ namespace XHelpers
 						// Immideatly show error report message.
 						//
 						try {
-							if( XProgram.IsInMainThread() )
-								MessageBox.Show( errorMessage, caption, MessageBoxButton.OK );
-							else {
-								ManualResetEvent showErrorCompletedEvent = new ManualResetEvent( false );
-								_Dispatcher_.BeginInvoke( delegate {
-									MessageBox.Show( errorMessage, caption, MessageBoxButton.OK );
-									showErrorCompletedEvent.Set();
-								} );
-								showErrorCompletedEvent.WaitOne();
-							}
+							if( ( _Flags_ & XFatalErrorFlags.ShowStackTrace ) != 0 )
+								errorMessage = _ReportText_ + "\r\n\n*** Application will be terminated! ***";
+							_ReportHandler_( errorMessage, caption );
 						} catch {}
 
 						// Signal to termination thread that error report is displayed.
@@ -335,6 +341,7 @@ namespace XHelpers
 			} catch( Exception exception ) { FailOrHang( exception ); }
 			if( _ReportText_ == null ) FailOrHang( "Unknown error in fatal error termination thread." );
 			
+			if( ( _Flags_ & ( XFatalErrorFlags.NonCatchableException | XFatalErrorFlags.UseFatalErrorException ) ) == XFatalErrorFlags.NonCatchableException ) Environment.FailFast( _ReportText_ );
 			throw RecreateFatalErrorException( new XFatalErrorException( _ReportText_ ) );
 		}
 
@@ -398,8 +405,12 @@ namespace XHelpers
 				"~~~ Fatal error in «{0}» ({1}): ~~~\r\n\r\n{2}\r\n\r\n~~~ End of fatal error report. ~~~",
 				_MainModuleName_, errorTime, CombineCauseSourceAndMessage( reason, source, details ) );
 
-			// Write report message to trace output.
+			// Write report message to trace output and to the logs that the flags ask for.
 			OutputTraceMessage( _ReportText_ );
+			if( ( _Flags_ & XFatalErrorFlags.WriteTraceLog ) != 0 )
+				try { System.Diagnostics.Trace.WriteLine( _ReportText_ ); } catch {}
+			if( ( _Flags_ & XFatalErrorFlags.WriteToFileLog ) != 0 )
+				try { File.AppendAllText( LogFilePath, _ReportText_ + Environment.NewLine + Environment.NewLine ); } catch {}
 			Thread.MemoryBarrier();
 
 			// Emergency event.
@@ -450,6 +461,7 @@ namespace XHelpers
 
 		private static void AppDomain_UnhandledExceptionHandler( object sender, UnhandledExceptionEventArgs e )
 		{
+			if( e.ExceptionObject is AccessViolationException && ( Flags & XFatalErrorFlags.AccessViolationException ) == 0 ) return;
 			ProcessUnhandledException( (Exception)e.ExceptionObject );
 		}
 		#endregion
@@ -459,6 +471,11 @@ namespace XHelpers
 		// Implementation properties and methods.
 		//
 		private static string FatalErrorCaption { get { return String.Format( "{0}: Fatal Error", _AppSimpleName_ ); } }
+
+		/// <summary>
+		/// Gets the path of the fatal error log file (<see cref="XFatalErrorFlags.WriteToFileLog"/>).
+		/// </summary>
+		public static string LogFilePath { get { return Path.Combine( Path.GetTempPath(), _AppSimpleName_ + ".FatalError.log" ); } }
 		private static bool IsInRaiseThread { get { return Thread.CurrentThread == _RaiseThread_; } }
 		private static DateTime ErrorTime { get { lock( _ErrorTimeAccessSyncObject_ ) return _ErrorTime_; } }
 
@@ -476,7 +493,18 @@ namespace XHelpers
 
 		private static void OutputTraceMessage( string message )
 		{
-			Debug.WriteLine( Environment.NewLine + message );
+			if( ( _Flags_ & XFatalErrorFlags.WriteToDebugLog ) != 0 ) Debug.WriteLine( Environment.NewLine + message );
+		}
+
+		private static void ShowConsoleReport( string message, string caption )
+		{
+			Console.Error.WriteLine( "{0}{1}{0}{2}", Environment.NewLine, caption, message );
+		}
+
+		private static void ShowSystemMessageBox( string message, string caption )
+		{
+			try { Win32.MessageBox( IntPtr.Zero, message, caption, Win32.MB_OK | Win32.MB_ICONERROR | Win32.MB_SYSTEMMODAL ); }
+			catch( Exception e ) when( e is DllNotFoundException || e is EntryPointNotFoundException ) { ShowConsoleReport( message, caption ); }
 		}
 
 		private static void Trace( string message )

@@ -24,6 +24,12 @@ namespace XHelpers
     }
 
 
+    public static IntPtr InterlockedZeroExchange(ref IntPtr value)
+    {
+      return System.Threading.Interlocked.Exchange(ref value, IntPtr.Zero);
+    }
+
+
     public static IntPtr ZeroSubstitution(IntPtr value,
                                           IntPtr subst)
     {
