@@ -623,7 +623,7 @@ namespace XHelpers
 			if (originalFileAttributes == newFileAttributes) return originalFileAttributes;
 
 			File.SetAttributes(path, newFileAttributes);
-			if (File.GetAttributes(path) != newFileAttributes)
+			if ((File.GetAttributes(path) & ~FileAttributes.Normal) != (newFileAttributes & ~FileAttributes.Normal))
 				throw CreateCantSetAttributesException(path, directory);
 
 			return newFileAttributes;

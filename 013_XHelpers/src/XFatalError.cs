@@ -450,7 +450,7 @@ namespace XHelpers
 
 			// Is this error in main/UI thread?
 			XTextBuilder.AppendLine( stringBuilder, "( {0}: ID={1} )",
-				XProgram.IsMainThread( _RaiseThread_ ) ? "In the main program thread" :
+				XProgram.IsMainThreadSpecified && XProgram.IsMainThread( _RaiseThread_ ) ? "In the main program thread" :
 				XProgram.IsMainThreadSpecified ? "In secondary program thread" : "In the following program thread",
 				_RaiseThread_.ManagedThreadId );
 
