@@ -178,7 +178,7 @@ namespace ConsoleCalculator
 			{
 				strOperand = null;
 				XConsole.OutputArrowAlignedInputPrompt(_PressOperationKey_Message_, _MaxInputCaptionLength_,
-					arrowDashChar: XConsole.ArrowedCaptionDashChar);
+					dashChar: XConsole.ArrowedCaptionDashChar);
 
 				int operationTag;
 				bool isRepeatOperation = false, isUndoOperation = false;
@@ -222,7 +222,7 @@ namespace ConsoleCalculator
 					var isOperationFailed = false;
 					if (isAskOperand && isRepeatOperation)
 					{
-						XConsole.OutputArrowAlignedInputPrompt(_InputOperand_Message_, _MaxInputCaptionLength_, arrowDashChar: '-');
+						XConsole.OutputArrowAlignedInputPrompt(_InputOperand_Message_, _MaxInputCaptionLength_, dashChar: '-');
 						XConsole.Print(operand.ToString("G", NumberFormatInfo.InvariantInfo));
 					}
 
@@ -300,7 +300,7 @@ namespace ConsoleCalculator
 					XSound.PlaySuccess();
 				}
 
-				XConsole.OutputArrowAlignedCaption(string.Format("Result #{0}", results.Count - 1), XConsole.SuccessColor, _MaxInputCaptionLength_, arrowDashChar: '-', captionColor: ConsoleColor.DarkGray);
+				XConsole.OutputArrowAlignedCaption(string.Format("Result #{0}", results.Count - 1), ConsoleColor.DarkGray, _MaxInputCaptionLength_, '-', null, XConsole.SuccessColor);
 				XConsole.PrintExclamation(result);
 				if (isUndoOperation && results.Count == 1) XConsole.PrintSplitter(true);
 				XConsole.Print();
@@ -312,7 +312,7 @@ namespace ConsoleCalculator
 		private static bool InputOperand(string caption, ConsoleColor? captionColor, [Optional] ref string operandString, out decimal operand)
 		{
 			while (XConsole.InputStringModify(caption, captionColor, _MaxInputCaptionLength_, ref operandString,
-					inputOptions: XConsoleInputOptions.Trim, validateInput: ValidateInput))
+					options: XConsoleInputOptions.Trim, validationCallback: ValidateInput))
 			{
 				if (XDecimal.TryParseInvariant(operandString, out operand, out var overflowException)) return true;
 				ReportErrorRedefineOperand(overflowException);

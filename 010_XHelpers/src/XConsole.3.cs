@@ -246,7 +246,7 @@ namespace XHelpers
                         continue;
 
                     case InputKey.AcceptInput:
-                        var preinputstr = bobuilder.ToString();
+                        var preinputstr = (options & XConsoleInputOptions.Trim) != 0 ? bobuilder.ToString().Trim() : bobuilder.ToString();
                         if ((options.HasFlag(XConsoleInputOptions.RequireNonEmpty) && bobuilder.Length == 0) || (validationCallback is not null && !validationCallback(preinputstr))) break;
                         return preinputstr;
 
@@ -266,7 +266,7 @@ namespace XHelpers
         private static InputKey ReadInputKey(out char printableChar)
         {
 
-            var readstr = Console.ReadKey(true);
+            var readstr = ReadKey();
             var modifiers = readstr.Modifiers;
 
             printableChar = default;

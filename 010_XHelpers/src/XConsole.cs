@@ -85,7 +85,7 @@ namespace XHelpers
 							_InputIdlePollingDefaultInterval_ = XConsoleInfo.DefaultInputIdlePollingDefaultInterval;
 
 		private static String _OperationFormatString_ = XConsoleInfo.OperationFormatString,
-							_DialogPromptString_,
+							_DialogPromptString_ = XConsoleInfo.DefaultDialogPromptString,
 							_DialogPromptFormatString_ = XConsoleInfo.DefaultDialogPromptFormatString,
 							_FeaturedInscriptionFormatString_ = XConsoleInfo.FeaturedInscriptionFormatString,
 							_ListItemPairLigament_ = XConsoleInfo.DefaultListItemPairLigament,

@@ -6,6 +6,7 @@ namespace XHelpers {
 		None = 0,
 		RequireNonEmpty = 1,
 		DisallowCancellation = 2,
-		PasswordMasking = 4
+		PasswordMasking = 4,
+		Trim = 8
 	}
 }
