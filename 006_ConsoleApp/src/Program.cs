@@ -14,7 +14,7 @@ namespace ConsoleApp
         private static int Main(string[] args)
         {
             XProgram.SpecifyMainThread();
-            XProgram.SpecifyInteractsWithDesktop();
+            XProgram.SpecifyInteractsWithDesktop(true);
             XHelpersLibrary.Initialize();
 
             XFatalError.Flags = XFatalErrorFlags.All;
@@ -27,7 +27,7 @@ namespace ConsoleApp
 
             XConsole.PrintTitleHeader("\"ConsoleApp\" {0} Test Program (based on XHelpers Library):", XConsole.LongDash);
             if (XProgram.HasEntryPointArguments) XConsole.PrintNumberedList(true, "Entry Point Arguments:", XProgram.GetEntryPointArguments());
-            XConsole.PrintAlignedBulletedList(hasHeader: true, header: XProgram.HasEntryPointArguments ? "SQL Connection Properties:" : null, names: new string[] { "Server Name", "Database Name" }, properties: new string[] { "Luna", "Emerald" });
+            XConsole.PrintAlignedBulletedList(insertBlankLine: true, caption: XProgram.HasEntryPointArguments ? "SQL Connection Properties:" : null, captions: new string[] { "Server Name", "Database Name" }, values: new string[] { "Luna", "Emerald" });
 
             #region Array2D Extraction Test:
 
@@ -36,10 +36,10 @@ namespace ConsoleApp
                 int[,] testMatrix = { { 1, 2, 3, 4, 5 }, { 10, 20, 30, 40, 50 }, { 100, 200, 300, 400, 500 } };
                 int[] testVector = null;
 
-                switch (XConsole.PerformNumberedDialog(hasHeader: true, header: "Array2D Extraction Test:", options: new[] { "Horizontal extraction", "Vertical extraction" }, goBackOption: "Ignore this test"))
+                switch (XConsole.PerformNumberedDialog(insertBlankLine: true, caption: "Array2D Extraction Test:", actions: new[] { "Horizontal extraction", "Vertical extraction" }, cancelAction: "Ignore this test"))
                 {
                     case 0:
-                        testVector = XArray2D.BackwardExtract<int>(testMatrix, 0, 2, stopHere: 3);
+                        testVector = XArray2D.BackwardExtract<int>(testMatrix, 0, 2, startIdx: 3);
                         break;
 
                     case 1:
@@ -79,7 +79,7 @@ namespace ConsoleApp
 
             if (XConsole.IsInVisualMode)
             {
-                XConsole.PerformExitionDialog();
+                XConsole.PerformExitionDialog(false);
                 XConsole.PrintOperation(true, "Exiting from the program (finalization)");
             }
 
@@ -115,9 +115,9 @@ namespace ConsoleApp
             for (;;)
             {
                 uint ccBufferLength = Win32.GetTempPath(0, null);
-                using (XDisposableSZ achBuffer = new XDisposableSZ((int)ccBufferLength - 1))
+                using (XDisposableSZ achBuffer = new XDisposableSZ((int)ccBufferLength))
                 {
-                    uint ccTempPathLength = Win32.GetTempPath(ccBufferLength, achBuffer);
+                    uint ccTempPathLength = Win32.GetTempPath(ccBufferLength, (char*)achBuffer);
                     if (ccTempPathLength == 0) throw XWin32Error.CreateExceptionFromLastError();
                     if (ccTempPathLength < ccBufferLength) return achBuffer.ToString();
                 }

@@ -5,4 +5,13 @@ namespace XHelpers
     internal class                 InternalSupport
     {
     }
+
+    // ******************************************************************************************** //
+
+    internal static class          Library
+    {
+        internal static void       Access() {}
+
+        static Library() { XHelpersLibrary.Initialize(); }
+    }
 }
