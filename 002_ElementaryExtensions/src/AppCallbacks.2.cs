@@ -8,6 +8,7 @@ namespace ElementaryExtensions
 		Unspecified,
 		GUI,
 		Console,
-		Service
+		Service,
+		ConsoleFullTrusted = Console
 	}
 }

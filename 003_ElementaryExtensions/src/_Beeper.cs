@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using ElementaryExtensions.Internal;
 using ElementaryExtensions.Properties;
+using Thread = System.Threading.Thread;
 
 namespace ElementaryExtensions
 {

@@ -1,12 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using ElementaryExtensions.Aid;
-using ElementaryExtensions.Arrays;
-using ElementaryExtensions.Chars;
-using ElementaryExtensions.Enum;
-using ElementaryExtensions.Iterators;
-using ElementaryExtensions.Math;
-using ElementaryExtensions.Strings;
 
 namespace ElementaryExtensions
 {

@@ -65,7 +65,7 @@ namespace ElementaryExtensions
 
 
 
-            internal static void Access() { Library.Access(); }
+            internal static void Access() { ElementaryExtensions.Internal.Library.Access(); }
 
             static InitialProperties()
             {
