@@ -1033,6 +1033,11 @@ namespace ElementaryExtensions
 
 				throw eInner;
 			}
+			catch (Exception e) when (e is FormatException || e is OverflowException) { // Mono may throw them unwrapped
+				dst = dstDefault;
+				err = e.Message;
+				return false;
+			}
 
 			err = null;
 			return true;
