@@ -46,6 +46,18 @@ namespace ProofsAndAlgorithms.Tests
             }
         }
 
+        /// <summary>Waits until the last line on the screen ends with the prompt (the program waits for a key there).</summary>
+        public void WaitForPrompt(string prompt, int seconds = 20)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!Screen.TrimEnd().EndsWith(prompt))
+            {
+                if (watch.Elapsed.TotalSeconds > seconds)
+                    Assert.Fail(string.Format("The prompt \"{0}\" did not appear:\n{1}", prompt, Screen));
+                Thread.Sleep(200);
+            }
+        }
+
         public int WaitForExit(int seconds = 20)
         {
             var watch = Stopwatch.StartNew();

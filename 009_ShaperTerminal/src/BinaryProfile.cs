@@ -25,9 +25,8 @@ namespace ShaperTerminal
             try {
                 Interlocked.Exchange(ref fileName, Path.GetFullPath(strFileName));
             
-                using (FileStream fs = File.OpenRead(fileName))
+                using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read)) // locked for writers (Mono refuses Lock on a read-only stream)
                 {
-                    fs.Lock(0, fs.Length);
 
                     if ((ulong)fs.Length != ulFILE_SIZE)
                     {

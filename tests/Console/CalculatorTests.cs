@@ -11,25 +11,40 @@ namespace ProofsAndAlgorithms.Tests.Console
         {
             using (var terminal = new Terminal("ConsoleCalculator.exe"))
             {
-                terminal.WaitFor("Input primary operand");
-                terminal.Send("12", "Enter", "+", "3", "Enter");
+                terminal.WaitForPrompt("Input primary operand ►");
+                terminal.Send("12", "Enter");
+                terminal.WaitForPrompt("Press operation key ──►");
+                terminal.Send("+");
+                terminal.WaitForPrompt("Input operand ════════►");
+                terminal.Send("3", "Enter");
                 terminal.WaitFor("Result #1");
                 Assert.Contains("► 15", terminal.Screen);
 
-                terminal.Send("*", "2", "Enter");
+                terminal.WaitForPrompt("Press operation key ──►");
+                terminal.Send("*");
+                terminal.WaitForPrompt("Input operand ════════►");
+                terminal.Send("2", "Enter");
                 terminal.WaitFor("► 30");
+                terminal.WaitForPrompt("Press operation key ──►");
                 terminal.Send("BSpace");
                 terminal.WaitFor("<< One operation back >>");
 
-                terminal.Send("/", "0", "Enter");
+                terminal.WaitForPrompt("Press operation key ──►");
+                terminal.Send("/");
+                terminal.WaitForPrompt("Input operand ════════►");
+                terminal.Send("0", "Enter");
                 terminal.WaitFor("Can't perform the operation: Attempted to divide by zero.");
+                terminal.WaitForPrompt("Input operand ════════► 0");
                 terminal.Send("BSpace", "4", "Enter");
                 terminal.WaitFor("► 3.75");
 
+                terminal.WaitForPrompt("Press operation key ──►");
                 terminal.Send("Escape");
                 terminal.WaitFor("Confirm calculation termination:");
+                terminal.WaitForPrompt("► . . .");
                 terminal.Send("Enter");
                 terminal.WaitFor("Confirm proceeding another calculation:");
+                terminal.WaitForPrompt("► . . .");
                 terminal.Send("M-x");
                 terminal.WaitFor("Bye! Good luck!");
                 Assert.Equal(0, terminal.WaitForExit());

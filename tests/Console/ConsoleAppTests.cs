@@ -15,15 +15,21 @@ namespace ProofsAndAlgorithms.Tests.Console
                 Assert.Contains("SQL Connection Properties:", terminal.Screen);
                 Assert.Contains("Database Name: Emerald", terminal.Screen);
 
+                terminal.WaitForPrompt("► . . .");
                 terminal.Send("1");
                 terminal.WaitFor("Vector: 400, 300, 200, 100");
                 terminal.WaitFor("Input Test:");
-                terminal.Send("Enter", "typed text", "Enter");
+                terminal.WaitForPrompt("► . . .");
+                terminal.Send("Enter");
+                terminal.WaitForPrompt("Input string ►");
+                terminal.Send("typed text", "Enter");
                 terminal.WaitFor("typed text ■■■");
                 terminal.WaitFor("Perform Main Test (RUN):");
+                terminal.WaitForPrompt("► . . .");
                 terminal.Send("Enter");
                 terminal.WaitFor("Temp path is: \"" + Path.GetTempPath());
                 Assert.Contains("Currect directory is: \"" + Path.GetDirectoryName(typeof(Terminal).Assembly.Location), terminal.Screen);
+                terminal.WaitForPrompt("to exit . . .");
                 terminal.Send("Enter");
                 terminal.WaitFor("Exiting from the program (finalization)");
                 Assert.Equal(0, terminal.WaitForExit());
@@ -33,9 +39,16 @@ namespace ProofsAndAlgorithms.Tests.Console
             {
                 terminal.WaitFor("Array2D Extraction Test:");
                 Assert.DoesNotContain("SQL Connection Properties:", terminal.Screen);
+                terminal.WaitForPrompt("► . . .");
                 terminal.Send("2");
                 terminal.WaitFor("Vector: 4, 40, 400");
-                terminal.Send("Escape", "Escape", "Enter");
+                terminal.WaitForPrompt("► . . .");
+                terminal.Send("Escape");
+                terminal.WaitFor("Perform Main Test (RUN):");
+                terminal.WaitForPrompt("► . . .");
+                terminal.Send("Escape");
+                terminal.WaitForPrompt("to exit . . .");
+                terminal.Send("Enter");
                 Assert.Equal(0, terminal.WaitForExit());
                 Assert.DoesNotContain("Temp path is:", terminal.Screen);
             }
