@@ -11,7 +11,7 @@ namespace XHelpers
     /// Defines properties and methods related to application.
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-    public static class XApplication
+    public static partial class XApplication
     {
         /// <summary>
         /// Occurs when value of the <see cref="IsBusy"/> property has been changed.
@@ -130,7 +130,7 @@ namespace XHelpers
         {
             get
             {
-                UIElement rv = Application.Current.RootVisual;
+                UIElement rv = Application.Current.MainWindow?.Content as UIElement; // WPF: the content of the main window
                 if (rv == null)
                     return null;
                 
@@ -141,7 +141,7 @@ namespace XHelpers
                     "Root element of visual tree of the application has a type another than \"{0}\".",
                     typeof(Control)));
             }
-            set { Application.Current.RootVisual= value; }
+            set { Application.Current.MainWindow.Content = value; }
         }
 
         public static Panel LayoutRoot;
