@@ -32,7 +32,7 @@ namespace XHelpers
 		/*
 		 * Returns true if the key down is the ESCAPE key press only.
 		 */
-		public static bool IsSoleEscapeKey(KeyEventArgs e)
+		public static bool IsSoleEscapeKey(this KeyEventArgs e)
 		{
 			return IsSoleKey(e, Key.Escape);
 		}

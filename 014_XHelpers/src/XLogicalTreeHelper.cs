@@ -94,14 +94,14 @@ namespace XHelpers
 		 * for each element in a logical tree excluding the root element.
 		 */
 
-		public static void SetChildrenValue(FrameworkElement root,
+		public static void SetChildrenValue(this FrameworkElement root,
 		                                    DependencyProperty property,
 		                                    object value)
 		{
 			SetChildrenValue(root, true, property, value);
 		}
 
-		public static void SetChildrenValue(FrameworkElement root, bool recursive,
+		public static void SetChildrenValue(this FrameworkElement root, bool recursive,
 		                                    DependencyProperty property,
 		                                    object value)
 		{
@@ -139,13 +139,13 @@ namespace XHelpers
 		 * value from each element in a logical tree excluding the root element.
 		 */
 
-		public static void ClearChildrenValue(FrameworkElement root,
+		public static void ClearChildrenValue(this FrameworkElement root,
 		                                    DependencyProperty property)
 		{
 			ClearChildrenValue(root, true, property);
 		}
 
-		public static void ClearChildrenValue(FrameworkElement root, bool recursive,
+		public static void ClearChildrenValue(this FrameworkElement root, bool recursive,
 		                                    DependencyProperty property)
 		{
 			ClearNodeValue(root, false, recursive, property);
