@@ -192,7 +192,7 @@ namespace DradaNia {
       public static void ApplySettings(AppSettings settings) {
          _Settings_ = settings;
 
-         Current.SynchronizeSettings();
+         XDispatcher.Synchronize(Current.SynchronizeSettings); // словари ресурсов перезагружаются только в потоке UI
 
          _HasNonSavedSettings_ = true;
       }

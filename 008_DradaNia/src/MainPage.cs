@@ -2,7 +2,7 @@ using System.Windows;
 
 namespace DradaNia
 {
-    public partial class MainPage : PageBase
+    public partial class MainPage : CustomPage
     {
         public MainPage()
         {

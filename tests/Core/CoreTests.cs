@@ -165,6 +165,7 @@ namespace ProofsAndAlgorithms.Tests.Core
         }
     }
 
+    [Collection("user.config")]
     public class SettingsTests
     {
         private class Settings : XApplicationSettingsBase
