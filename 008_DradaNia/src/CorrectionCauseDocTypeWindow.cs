@@ -159,7 +159,7 @@ namespace DradaNia
       }
       catch (Exception exc)
       {
-        DialogResult = false;
+        XDispatcher.Synchronize(() => DialogResult = false); // окно закрывается в потоке UI
         App.CapitulateDbConnection(exc);
         return;
       }
@@ -169,7 +169,7 @@ namespace DradaNia
 
       else
       {
-        DialogResult = true;
+        XDispatcher.Synchronize(() => DialogResult = true);
 
         switch (dialogData.DialogKind)
         {
