@@ -27,7 +27,8 @@ internal static class UnsafeHelpers
           { pinvoke = assembly;
             break;
           }
-      pinvoke ??= Assembly.Load ("XHelpers.PAccess, Version=0.0.0.0, Culture=neutral, PublicKeyToken=c475c4a794479202");
+      try { pinvoke ??= Assembly.Load ("XHelpers.PAccess, Version=0.0.0.0, Culture=neutral, PublicKeyToken=c475c4a794479202"); }
+      catch (System.IO.IOException) { pinvoke = Assembly.Load ("XHelpers.PAccess"); } // сборка без строгого имени рядом с программой
 
       //:   ② Найти тип UnsafeHelpers платформо-зависимой сборки:
       _UnsafeHelpersClass_ = pinvoke.GetType ("XHelpers.UnsafeHelpers", throwOnError: true);
