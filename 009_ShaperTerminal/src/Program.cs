@@ -167,28 +167,25 @@ namespace ShaperTerminal
         }
 
         // Выбор одного из файлов списка по отображаемому имени; -1, если выбор отменен.
-        private static int ChooseFile(string strCaption, string[] astrDisplayNames)
+        private static int ChooseFile(string strCaption, string[] astrPaths, Func<string, string> readDisplayName)
         {
-            if (astrDisplayNames.Length == 0)
+            if (astrPaths.Length == 0)
             {
                 ЄConsole.PrintWarning("В конфигурации устройства список пуст.");
                 return -1;
             }
-            return ЄConsole.NumberedListDialog(strCaption, astrDisplayNames, "Отмена");
+            return ЄConsole.NumberedListDialog(strCaption, Array.ConvertAll(astrPaths, path => readDisplayName(path)), "Отмена");
         }
 
         private static void ApplyRegisterLayout()
         {
             string[] astrPaths = sr_Configuration.RegLayouts_XmlFilePaths ?? new string[0];
-            string[] astrNames = new string[astrPaths.Length];
-            for (int i = 0; i < astrPaths.Length; i++)
+            int nIndex = ChooseFile("Раскладки регистров:", astrPaths, path =>
             {
                 RegistersConfiguration rc = new RegistersConfiguration();
-                rc.Load(astrPaths[i], false);
-                astrNames[i] = rc.DisplayName;
-            }
-
-            int nIndex = ChooseFile("Раскладки регистров:", astrNames);
+                rc.Load(path, false);
+                return rc.DisplayName;
+            });
             if (nIndex < 0)
                 return;
 
@@ -204,15 +201,12 @@ namespace ShaperTerminal
         private static void LoadProfile()
         {
             string[] astrPaths = sr_Configuration.Profiles_XmlFilePaths ?? new string[0];
-            string[] astrNames = new string[astrPaths.Length];
-            for (int i = 0; i < astrPaths.Length; i++)
+            int nIndex = ChooseFile("Профили:", astrPaths, path =>
             {
                 ProfileConfiguration pc = new ProfileConfiguration();
-                pc.Load(astrPaths[i], false);
-                astrNames[i] = pc.DisplayName;
-            }
-
-            int nIndex = ChooseFile("Профили:", astrNames);
+                pc.Load(path, false);
+                return pc.DisplayName;
+            });
             if (nIndex < 0)
                 return;
 
