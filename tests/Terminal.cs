@@ -17,7 +17,7 @@ namespace ProofsAndAlgorithms.Tests
         public Terminal(string program, string arguments = "", string stdin = null)
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program);
-            string command = string.Format("cd '{0}' && mono '{1}' {2}{3}; echo $? > '{4}'; sleep 600",
+            string command = string.Format("cd '{0}' && LANG=C.UTF-8 LC_ALL=C.UTF-8 mono '{1}' {2}{3}; echo $? > '{4}'; sleep 600",
                 Path.GetDirectoryName(exe), exe, arguments, stdin != null ? " < " + stdin : "", _ExitFile_);
             File.WriteAllText(_ExitFile_, "");
             Tmux("new-session", "-d", "-s", _Session_, "-x", "120", "-y", "60", command);
@@ -80,6 +80,7 @@ namespace ProofsAndAlgorithms.Tests
         {
             var info = new ProcessStartInfo("tmux", string.Join(" ", Array.ConvertAll(args, a => "\"" + a.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"")))
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            info.EnvironmentVariables["LANG"] = info.EnvironmentVariables["LC_ALL"] = "C.UTF-8"; // a UTF-8 terminal
             using (var process = Process.Start(info))
             {
                 string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
