@@ -79,7 +79,7 @@ namespace ProofsAndAlgorithms.Tests
         private static string Tmux(params string[] args)
         {
             var info = new ProcessStartInfo("tmux", string.Join(" ", Array.ConvertAll(args, a => "\"" + a.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"")))
-            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = System.Text.Encoding.UTF8 };
             info.EnvironmentVariables["LANG"] = info.EnvironmentVariables["LC_ALL"] = "C.UTF-8"; // a UTF-8 terminal
             using (var process = Process.Start(info))
             {

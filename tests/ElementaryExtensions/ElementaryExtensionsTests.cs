@@ -149,7 +149,8 @@ namespace ProofsAndAlgorithms.Tests.ElementaryExtensions
         public void UnhandledExceptionEndsTheProcessWithTheReport()
         {
             var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FatalErrorChild.exe") + "\"")
-            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = System.Text.Encoding.UTF8 };
+            info.EnvironmentVariables["LANG"] = "C.UTF-8";
             using (var process = Process.Start(info))
             {
                 string output = process.StandardOutput.ReadToEnd();
