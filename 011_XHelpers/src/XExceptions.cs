@@ -32,19 +32,14 @@ namespace XHelpers
     }
 
     /// <summary>
-    /// The application exits because of a failure; the exit code is 1.
+    /// The application exits because of a failure, with <see cref="XProgram.FailureExitCode"/>.
     /// </summary>
     public class XAppFailedException : XAppExitException
     {
-        /// <summary>
-        /// Exit code of a failed application.
-        /// </summary>
-        public const Int32 FailureExitCode = 1;
-
         static XAppFailedException() { Library.Access(); }
 
-        public XAppFailedException(String message) : base(message, FailureExitCode) { }
-        public XAppFailedException(String message, Exception innerException) : base(message, innerException, FailureExitCode) { }
+        public XAppFailedException(String message) : base(message, XProgram.FailureExitCode) { }
+        public XAppFailedException(String message, Exception innerException) : base(message, innerException, XProgram.FailureExitCode) { }
     }
 
     /// <summary>
