@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Threading;
 using XHelpers;
 namespace DradaNia
 {
@@ -10,6 +11,18 @@ namespace DradaNia
       /// </summary>
       public static void SetMainWindowPageTitle() {
          MainWindow.SetPageTitle(SelectedPage.Title);
+      }
+
+      /// <summary>
+      /// Завершает ожидание, начатое навигацией (PrepareToNavigation), когда страница загружена (CustomPage).
+      /// Пока фоновая операция, выполнявшая навигацию, не окончена, ее поток держит свою блокировку
+      /// и синхронизируется с потоком UI: ждать ее здесь нельзя, проверка повторяется из очереди диспетчера.
+      /// </summary>
+      public static void CompleteNavigation() {
+         if (XBackgroundOperation.IsActive)
+            XDispatcher.BeginInvoke(DispatcherPriority.Background, CompleteNavigation);
+         else
+            XBackgroundOperation.WaitOperationDeactivateAppWaiting();
       }
    }
 }

@@ -265,8 +265,9 @@ namespace DradaNia
         {
             _SelectedCause_ = cause;
             labelBoundDocumentTypes.Content = cause != null ? string.Format("Типы документов причины «{0}»:", cause.Name) : "Подключенные типы документов:";
-            listboxBoundDocumentTypes.SetItemsSource(new ObservableCollection<CorrectionDocumentType>(bound ?? new List<CorrectionDocumentType>()));
+            // выбор остается в последнем непустом списке (SelectionChanged снимает его в другом): подключенные — текущий
             listboxUnboundDocumentTypes.SetItemsSource(new ObservableCollection<CorrectionDocumentType>(unbound ?? new List<CorrectionDocumentType>()));
+            listboxBoundDocumentTypes.SetItemsSource(new ObservableCollection<CorrectionDocumentType>(bound ?? new List<CorrectionDocumentType>()));
             CommandManager.InvalidateRequerySuggested();
         }
 
@@ -285,9 +286,18 @@ namespace DradaNia
             Reload(SelectedCauseId);
         }
 
+        // Выбор есть только в текущем списке пары: выбор в одном списке снимает выбор в другом.
+        private void DocumentTypes_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (((ListBox)sender).SelectedItem != null)
+                (sender == listboxBoundDocumentTypes ? listboxUnboundDocumentTypes : listboxBoundDocumentTypes).SelectedItem = null;
+        }
+
         private void Causes_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             var cause = ((ListBox)sender).SelectedItem as CorrectionCause;
+            if (cause != null)
+                (sender == listboxActiveCauses ? listboxCandidateCauses : listboxActiveCauses).SelectedItem = null;
             if (cause == null || cause == _SelectedCause_ || XBackgroundOperation.IsActive)
                 return;
 

@@ -159,7 +159,7 @@ namespace DradaNia
       }
       catch (Exception exc)
       {
-        XDispatcher.Synchronize(() => DialogResult = false); // окно закрывается в потоке UI
+        SetDialogResult(this, false); // окно закрывается в потоке UI, хотя и занято операцией
         App.CapitulateDbConnection(exc);
         return;
       }
@@ -169,7 +169,7 @@ namespace DradaNia
 
       else
       {
-        XDispatcher.Synchronize(() => DialogResult = true);
+        SetDialogResult(this, true);
 
         switch (dialogData.DialogKind)
         {

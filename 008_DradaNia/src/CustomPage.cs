@@ -15,6 +15,7 @@ public class CustomPage : Page
 	
 	public CustomPage()
 	{	FocusFirstElementOnLoad = true;
+		Loaded += (sender, e) => {if(!DesignerProperties.GetIsInDesignMode(this)) App.CompleteNavigation();}; //before the page's own Loaded handler, which may start an operation
 	}
 
 	//================================================================================================

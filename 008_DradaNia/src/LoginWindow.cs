@@ -14,7 +14,8 @@ namespace DradaNia
         }
 
         /// <summary>
-        /// Показывает диалог (в потоке UI).
+        /// Показывает диалог (в потоке UI). Диалог показывается из фоновой операции, поэтому не следует
+        /// занятости приложения (SynchronizeIsBusyWithApplication="False"): иначе он не принимал бы ввод.
         /// </summary>
         /// <returns>true, если подключение установлено.</returns>
         public static new bool ShowDialog()

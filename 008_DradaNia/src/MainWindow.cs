@@ -109,7 +109,7 @@ namespace DradaNia
             XBackgroundOperation.Start(AppCommands.Close.Text, delegate
             {
                 App.DisconnectDatabase();
-                XDispatcher.Synchronize(delegate { Close(); });
+                Close(this); // окно занято операцией: закрывается по требованию
             });
         }
 

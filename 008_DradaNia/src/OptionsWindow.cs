@@ -86,7 +86,7 @@ namespace DradaNia
         {
           XDispatcher.Synchronize(() =>
           {
-            DialogResult = true;
+            SetDialogResult(this, true); // окно занято операцией: закрывается по требованию
           });
         }
       });
