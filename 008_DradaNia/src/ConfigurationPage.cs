@@ -287,17 +287,21 @@ namespace DradaNia
         }
 
         // Выбор есть только в текущем списке пары: выбор в одном списке снимает выбор в другом.
-        private void DocumentTypes_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private static void KeepSoleSelection(object sender, ListBox first, ListBox second)
         {
             if (((ListBox)sender).SelectedItem != null)
-                (sender == listboxBoundDocumentTypes ? listboxUnboundDocumentTypes : listboxBoundDocumentTypes).SelectedItem = null;
+                (sender == first ? second : first).SelectedItem = null;
+        }
+
+        private void DocumentTypes_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            KeepSoleSelection(sender, listboxBoundDocumentTypes, listboxUnboundDocumentTypes);
         }
 
         private void Causes_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            KeepSoleSelection(sender, listboxActiveCauses, listboxCandidateCauses);
             var cause = ((ListBox)sender).SelectedItem as CorrectionCause;
-            if (cause != null)
-                (sender == listboxActiveCauses ? listboxCandidateCauses : listboxActiveCauses).SelectedItem = null;
             if (cause == null || cause == _SelectedCause_ || XBackgroundOperation.IsActive)
                 return;
 
