@@ -171,16 +171,16 @@ namespace ElementaryExtensions
 				if (def != null)
 					return def.Value;
 
-				throw new ArgumentException(REnum.msg_EmptySource);
+				throw new ЄValueParsingException(REnum.msg_EmptySource);
 			}
 
 			if (items.Length > 1)
 			{
 				if (!ЄType.IsFlagsEnumeration(type))
-					throw new ArgumentException(REnum.msg_FlagsAttributeRequiredForMultipleValues);
+					throw new ЄValueParsingException(REnum.msg_FlagsAttributeRequiredForMultipleValues);
 
 				if ((options & ЄEnumParsingOptions.SoleValue) != 0)
-					throw new ArgumentException(REnum.msg_SoleValueExpected);
+					throw new ЄValueParsingException(REnum.msg_SoleValueExpected);
 			}
 
 			List<string>  usedValues = new List<string>();
@@ -192,7 +192,8 @@ namespace ElementaryExtensions
 
 				try
 				{
-					Enum.Parse(type, item, ((options & ЄEnumParsingOptions.IgnoreCase) != 0));
+					if (!CheckValue_Obj(Enum.Parse(type, item, ((options & ЄEnumParsingOptions.IgnoreCase) != 0))))
+						throw new ЄValueParsingException(string.Format("Value '{0}' is not defined in {1}.", item, type));
 				}
 				catch (ArgumentException e)
 				{

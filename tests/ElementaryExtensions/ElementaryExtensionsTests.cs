@@ -73,7 +73,7 @@ namespace ProofsAndAlgorithms.Tests.ElementaryExtensions
         {
             Assert.Equal(Modes.A | Modes.C, ЄEnum.Parse<Modes>("A, C"));
             Assert.Throws<ЄValueParsingException>(() => ЄEnum.Parse<Modes>("A, A"));
-            Assert.Throws<ArgumentException>(() => ЄEnum.Parse<Modes>("A, C", ЄEnumParsingOptions.SoleValue));
+            Assert.Throws<ЄValueParsingException>(() => ЄEnum.Parse<Modes>("A, C", ЄEnumParsingOptions.SoleValue));
             Assert.True(ЄEnum.CheckValue(Modes.A | Modes.B));
             Assert.False(ЄEnum.CheckValue((Modes)8));
         }
