@@ -113,11 +113,11 @@ namespace ElementaryExtensions
 
 		public static T ParseInvariant<T>(string src) where T : struct
 		{
-			return Parse<T>(src, new object[] {null});
+			return Parse<T>(src, new object[] {CultureInfo.InvariantCulture});
 		}
 		public static T ParseInvariant<T>(string src, T def) where T : struct
 		{
-			return Parse<T>(src, new object[] {null}, def);
+			return Parse<T>(src, new object[] {CultureInfo.InvariantCulture}, def);
 		}
 
 		public static T ParseNumber<T>(string src, NumberStyles styles) where T : struct
@@ -947,11 +947,11 @@ namespace ElementaryExtensions
 
 		public static bool TryParseInvariant<T>(string src, out T dst, out string err) where T : struct
 		{
-			return TryParse<T>(src, new object[] {null}, out dst, out err);
+			return TryParse<T>(src, new object[] {CultureInfo.InvariantCulture}, out dst, out err);
 		}
 		public static bool TryParseInvariant<T>(string src, T def, out T dst, out string err) where T : struct
 		{
-			return TryParse<T>(src, new object[] {null}, def, out dst, out err);
+			return TryParse<T>(src, new object[] {CultureInfo.InvariantCulture}, def, out dst, out err);
 		}
 
 		public static bool TryParseNumber<T>(string src, NumberStyles styles, out T dst, out string err) where T : struct
@@ -1125,6 +1125,7 @@ namespace ElementaryExtensions
 		}
 		private static bool TryParseDateTimeExactEx(string src, string strFormat, object[] aobAdditionalParams, DateTime? def, out DateTime dst, out string err)
 		{
+			aobAdditionalParams = aobAdditionalParams ?? new object[] {null};
 			object[] aobParams = new object[aobAdditionalParams.Length + 2];
 			aobParams[0] = src;
 			aobParams[1] = strFormat;
@@ -1822,11 +1823,11 @@ namespace ElementaryExtensions
 
 		public static bool TryParseInvariant<T>(string src, out T dst) where T : struct
 		{
-			return TryParse<T>(src, new object[] {null}, out dst);
+			return TryParse<T>(src, new object[] {CultureInfo.InvariantCulture}, out dst);
 		}
 		public static bool TryParseInvariant<T>(string src, T def, out T dst) where T : struct
 		{
-			return TryParse<T>(src, new object[] {null}, def, out dst);
+			return TryParse<T>(src, new object[] {CultureInfo.InvariantCulture}, def, out dst);
 		}
 
 		public static bool TryParseNumber<T>(string src, NumberStyles styles, out T dst) where T : struct

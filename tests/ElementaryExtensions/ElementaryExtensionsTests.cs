@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using ElementaryExtensions;
 using Xunit;
@@ -53,6 +54,18 @@ namespace ProofsAndAlgorithms.Tests.ElementaryExtensions
             Assert.False(string.IsNullOrEmpty(e.Message));
             Assert.False(ЄValueParser.TryParseUInt32Invariant("", out uint value, out string error));
             Assert.Equal("Value string is empty.", error);
+
+            Assert.Equal(new DateTime(2020, 1, 2), ЄValueParser.ParseDateTimeExact("2020-01-02", "yyyy-MM-dd"));
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(1.5, ЄValueParser.ParseInvariant<double>("1.5"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
