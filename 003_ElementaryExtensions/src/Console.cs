@@ -1161,7 +1161,7 @@ public static void PressKeyToDialog(
       Type(
          DialogCaptionColor,
          DialogEllipsisFmt_PressKeyTo,
-         string.Format(strCaptionFmt, KeyToString(key)));
+         string.Format(strCaptionFmt, KeyToString(key, modifiers)));
 
       try
       {
@@ -1197,7 +1197,7 @@ public static void PressKeyToDialog_2(
       Type(
          DialogCaptionColor,
          DialogEllipsisFmt_PressKeyTo,
-         string.Format(strCaptionFmt, KeyToString(key_1), KeyToString(key_2)));
+         string.Format(strCaptionFmt, KeyToString(key_1, modifiers_1), KeyToString(key_2, modifiers_2)));
 
       try
       {
