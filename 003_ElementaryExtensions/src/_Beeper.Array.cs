@@ -97,7 +97,7 @@ namespace ElementaryExtensions
 			
 			int nOriginNoteFrequency = originNoteFrequency ?? OriginNoteFrequency;
 			int nWholeNoteDuration = checked(nTactDuration * nTactDenominator) / nTactNumerator;
-			int[,] soundArray = new int[notes.Length, 2];
+			int[,] soundArray = new int[notes.GetLength(0), 2];
 			
 			for (int i = 0; i <= unchecked(notes.GetLength(0) - 1); i++)
 			{
