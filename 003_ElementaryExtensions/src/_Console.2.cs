@@ -382,6 +382,8 @@ namespace ElementaryExtensions {
 				ЄArray.Append(ref astrItems, strCancelItem);
 			ЄArray.Append(ref keysArray, cancelKey);
 			ЄArray.Append(ref modifiersArray, cancelKeyModifiers);
+			if (abEnablingArray != null)
+				ЄArray.Append(ref abEnablingArray, true);
 
 			int nRes = DialogEx(strCaption, astrItems, bHasCancelItem, keysArray, modifiersArray, abEnablingArray);
 			return nRes != keysArray.Length - 1 ? nRes : -1;
@@ -666,8 +668,8 @@ namespace ElementaryExtensions {
 			string strCancelItem/* = null*/, ConsoleKey cancelKey/* = 0*/, ConsoleModifiers cancelKeyModifiers/* = 0*/,
 			bool[] abEnablingArray/* = null*/) {
 
-			ЄArgCheck.VerifyNotNull(strCancelItem);
-			ЄArgCheck.VerifyNotZero(cancelKey);
+			if (strCancelItem != null)
+				ЄArgCheck.VerifyNotZero(cancelKey);
 
 			ConsoleKey[] keysArray;
 			ConsoleModifiers[] modifiersArray;
