@@ -590,7 +590,6 @@ namespace XHelpers
 													[Optional] String cancelAction)
 #nullable restore
 		{
-			XArgCheck.VerifyNotNull(cancelAction);
 			return PerformDialog(insertBlankLine, caption, actions, enablings, keysArray, modifiersArray, cancelAction, cancelAction != null ? ConsoleKey.Escape : default);
 		}
 
