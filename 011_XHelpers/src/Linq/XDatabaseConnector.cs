@@ -414,7 +414,8 @@ namespace XHelpers.Linq
 		/// </remarks>
 		public void BlockConnection(bool value)
 		{
-			VerifyConnectionState();
+			if (!IsConnected) throw new InvalidOperationException(
+				"Database connection has not been established.");
 			_IsConnectionBlocked_ = value;
 		}
 
