@@ -102,6 +102,9 @@ namespace XHelpers
 
     private static Object Parse<T>(MethodBase getMethod, String valueString)
     {
+      if (typeof(T) == typeof(String)) return valueString;
+      if (typeof(T).IsEnum) return Enum.Parse(typeof(T), valueString);
+
       var method = typeof(T).GetMethod("Parse",
         BindingFlags.InvokeMethod | BindingFlags.Static | BindingFlags.Public, null, new Type[] { typeof(String) },
         null);
