@@ -314,7 +314,7 @@ public class XAsyncOperation
           _StartedEvent_.Set ();
         }
       if (callback is XMultiargDelegate mDegate)
-        mDegate ((object[]) parameters [0]);
+        mDegate (parameters);
       else
         ((Action) callback) ();
     } /*DoOperation*/
