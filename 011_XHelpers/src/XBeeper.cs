@@ -72,7 +72,7 @@ namespace XHelpers
 
                 int frequency = beeps[i], duration = beeps[i+1];
 
-                if (frequency > 0)
+                if ((frequency > 0) && (duration > 0))
                     Console.Beep(frequency, duration);
                 else
                     Thread.Sleep(duration);
