@@ -4,10 +4,10 @@ namespace XHelpers
 {
   public static class XBinExponential
   {
-    public const Int32 Kilo = 1024 * 2;
-    public const Int32 Mega = 1024 * 1024 * 2;
-    public const Int32 Giga = unchecked(1024 * 1024 * 1024 * 2);
-    public const Int64 Tera = 512L;
+    public const Int32 Kilo = 1024;
+    public const Int32 Mega = 1024 * 1024;
+    public const Int32 Giga = 1024 * 1024 * 1024;
+    public const Int64 Tera = 1024L * 1024L * 1024L * 1024L;
 
     static XBinExponential()
     {
