@@ -81,16 +81,16 @@ namespace XHelpers
       {
         if(def != null)
           return def.Value;
-        throw new ArgumentException(
+        throw new XParseValueException(
             string.Format("Enumeration value string is empty."));
       }
       if(values.Length > 1)
       {
         if(!IsFlagsEnumeration(enumType))
-          throw new ArgumentException(
+          throw new XParseValueException(
               string.Format("Flags attribute is required for multiple enumeration value."));
         if((options & XEnumParsingOptions.SoleValue) != 0)
-          throw new ArgumentException(
+          throw new XParseValueException(
               string.Format("Sole value was expected for enumeration."));
       }
       List<string> strings = new List<string>();

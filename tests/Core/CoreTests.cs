@@ -44,7 +44,7 @@ namespace ProofsAndAlgorithms.Tests.Core
             Assert.Equal(Colours.Green, XEnum.Parse<Colours>("green", XEnumParsingOptions.IgnoreCase));
             Assert.Throws<XParseValueException>(() => XEnum.Parse<Colours>("Red, Red"));
             Assert.Throws<XParseValueException>(() => XEnum.Parse<Plain>("Three"));
-            Assert.Throws<ArgumentException>(() => XEnum.Parse<Plain>("One, Two"));
+            Assert.Throws<XParseValueException>(() => XEnum.Parse<Plain>("One, Two"));
         }
     }
 
