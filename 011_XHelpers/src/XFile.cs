@@ -449,7 +449,7 @@ namespace XHelpers
 			if ((options & XFileDirDeletionOptions.IgnoreNotFoundError) == 0)
 				VerifyExists(path);
 
-			if ((options & XFileDirDeletionOptions.RemoveReadonly) != 0)
+			if ((options & XFileDirDeletionOptions.RemoveReadonly) != 0 && File.Exists(path))
 				RemoveAttributes(path, FileAttributes.ReadOnly);
 
 			File.Delete(path);
@@ -587,7 +587,7 @@ namespace XHelpers
 		{
 			VerifyExists(path, directory);
 			File.SetAttributes(path, attributes);
-			if (File.GetAttributes(path) != attributes)
+			if ((File.GetAttributes(path) & attributes & ~FileAttributes.Normal) != (attributes & ~FileAttributes.Normal))
 				throw CreateCantSetAttributesException(path, directory);
 		}
 
