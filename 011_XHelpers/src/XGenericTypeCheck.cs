@@ -24,7 +24,7 @@ namespace XHelpers
         public static void VerifyIsByRef(Type type)
         {
             XArgCheck.VerifyNotNull(type);
-            if (!type.IsByRef)
+            if (type.IsValueType)
                 throw new XGenericTypeException(String.Format("Generic type is not reference type.", type));
         }
 
