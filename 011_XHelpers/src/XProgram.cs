@@ -207,7 +207,7 @@ namespace XHelpers
         { get { return EntryPointArgumentsCount > 0; }}
 
         public static Int32 EntryPointArgumentsCount
-        { get { return GetEntryPointArgsCountFromCommandLine(); }}
+        { get { return _EntryPointArguments_?.Length ?? GetEntryPointArgsCountFromCommandLine(); }}
 
         //------------------------
 
