@@ -137,7 +137,7 @@ namespace XHelpers
             if ( ! TryNavigateToNode(docElementRelativePath) )
                 throw CreateExceptionWithFile(
                     "XML node is not found: \"/x:{0}/{1}\".",
-                    _Document_.DocumentElement.Name,
+                    _Document_.DocumentElement.LocalName,
                     docElementRelativePath
                     );
         }
@@ -155,7 +155,7 @@ namespace XHelpers
         /// </returns>
         protected bool TryNavigateToNode(string docElementRelativePath)
         {
-            string xPath = string.Format("/x:{0}/{1}", _Document_.DocumentElement.Name, docElementRelativePath);
+            string xPath = string.Format("/x:{0}/{1}", _Document_.DocumentElement.LocalName, docElementRelativePath);
             CurrentNode = _Document_.SelectSingleNode(xPath, _NamespaceManager_);
             _CurrentNodePath_ = CurrentNode != null ? xPath : null;
             return CurrentNode != null;
