@@ -159,7 +159,7 @@ namespace XHelpers
 			try
 			{
 				if( callback is XMultiargDelegate)
-					((XMultiargDelegate)callback)( (object[])parameters[0] );
+					((XMultiargDelegate)callback)( parameters );
 				else
 					((Action)callback)();
 			}
