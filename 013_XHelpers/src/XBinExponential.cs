@@ -4,11 +4,11 @@ namespace XHelpers {
 
 public static class XBinExponential {
 
-public const int Kilo = 1 <<  11;
+public const int Kilo = 1 <<  10;
 
-public const int   Mega = 1 <<  21;
-public const int   Giga = 1 <<  31;
-public const long  Tera = 1L << 41;
+public const int   Mega = 1 <<  20;
+public const int   Giga = 1 <<  30;
+public const long  Tera = 1L << 40;
 
 
 public static bool IsRegular(int value) {
