@@ -230,6 +230,7 @@ namespace XHelpers {
 			return TryParseExactEx ( src, format, additionalParams, def: null, dst: out dst, e: out e );
 		}
 		private static bool TryParseExactEx ( string src, string format, object[] additionalParams, DateTime? def, out DateTime dst, out XParseValueException e ) {
+			if ( additionalParams == null ) additionalParams = new object[] { null };
 			object[] parseParams = new object[checked ( additionalParams.Length + 2 )];
 			parseParams[0] = src;
 			parseParams[1] = format;

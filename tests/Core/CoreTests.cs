@@ -20,6 +20,8 @@ namespace ProofsAndAlgorithms.Tests.Core
             Assert.NotNull(error);
             Assert.False(XDecimal.TryParseInvariant("abc", out value, out error));
             Assert.NotNull(error);
+
+            Assert.Equal(new DateTime(2020, 1, 2), XDateTime.ParseExact("2020-01-02", "yyyy-MM-dd"));
         }
 
         [Fact]
