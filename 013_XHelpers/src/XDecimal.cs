@@ -5,7 +5,7 @@ namespace XHelpers {
 
 	public static class XDecimal {
 		public static string ToNormalString ( decimal value ) {
-			return value.ToString ( "D", NumberFormatInfo.InvariantInfo );
+			return value.ToString ( "G", NumberFormatInfo.InvariantInfo );
 		}
 
 		#region Parse specializations
