@@ -206,6 +206,14 @@ private static bool TryParse< EnumType >(string src, char? separator, XEnumParsi
 		err = e.Message;
 		return false;
 	}
+	catch ( ArgumentNullException ) {
+		throw;
+	}
+	catch ( ArgumentException e ) {
+		dst = default (EnumType);
+		err = e.Message;
+		return false;
+	}
 
 	err = null;
 	return true;
