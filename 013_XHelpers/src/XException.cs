@@ -143,7 +143,7 @@ namespace XHelpers
 		public static void VerifyTypeIsByRef(Type type)
 		{
 			VerifyNotNull(type);
-			if (type.IsByRef == false)
+			if (type.IsValueType == true)
 				throw new XArgumentTypeException(String.Format("Type \"{0}\" is not reference type.", type));
 		}
 		public static void VerifyTypeIsValueType(Type type)
@@ -523,7 +523,7 @@ namespace XHelpers
 		public static void VerifyIsByRef(Type type)
 		{
 			XArgCheck.VerifyNotNull(type);
-			if (type.IsByRef == false)
+			if (type.IsValueType == true)
 				throw new XGenericTypeException(String.Format("Generic type is not reference type.", type));
 		}
 		public static void VerifyIsValueType(Type type)
