@@ -260,7 +260,7 @@ namespace XHelpers
 		private static void RaiseEx( Assembly assembly, string cause, string message, Exception e, StackTrace stackTrace )
 		{
 			// The lock is taken for good: any later fatal error waits here while the program terminates.
-			Monitor.Enter( typeof(XFatalError) );
+			if( !_IsInTerminationThread_ ) Monitor.Enter( typeof(XFatalError) );
 
 			//
 			// Test if we are inside termination thread or just in a first thread. Check and drop if we are in
@@ -354,7 +354,7 @@ namespace XHelpers
 				FatalErrorParameters parameters = (FatalErrorParameters)parametersObject; // Get parameters again.
 				PerformFatalError( parameters.Assembly, parameters.Cause, parameters.Message, parameters.Exception, parameters.StackTrace );
 			}
-			catch( XFatalErrorException e ) { throw RecreateFatalErrorException( e ); }
+			catch( XFatalErrorException ) { }
 			catch( Exception e ) { FailOrHang( e ); }
 		}
 

@@ -88,8 +88,11 @@ namespace ProofsAndAlgorithms.Tests.Core
         public void UnhandledExceptionReachesTheFatalErrorReport()
         {
             string report = null;
+            object escaped = null;
             XFatalErrorEmergencyHandler handler = text => report = text;
+            UnhandledExceptionEventHandler escape = (sender, args) => escaped = args.ExceptionObject;
             XFatalError.EmergencyHandler += handler;
+            AppDomain.CurrentDomain.UnhandledException += escape;
             try
             {
                 XFatalError.Flags = XFatalErrorFlags.UnhandledExceptionEvent | XFatalErrorFlags.WriteToFileLog;
@@ -101,9 +104,11 @@ namespace ProofsAndAlgorithms.Tests.Core
                 Assert.Contains("System.InvalidOperationException: broken", report);
                 Assert.Contains(report, e.Message);
                 Assert.Contains(report, File.ReadAllText(XFatalError.LogFilePath));
+                Assert.Null(escaped);
             }
             finally
             {
+                AppDomain.CurrentDomain.UnhandledException -= escape;
                 XFatalError.EmergencyHandler -= handler;
                 XFatalError.Flags = XFatalErrorFlags.Default;
             }
