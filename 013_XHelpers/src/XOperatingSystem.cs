@@ -32,26 +32,28 @@ namespace XHelpers
 		}
 		public static bool IsWindows2KOrLater( OperatingSystem system )
 		{
-			return CheckOperatingSystem( Windows2K );
+			return CheckOperatingSystem( system, Windows2K );
 		}
 		public static bool IsWindowsXPOrLater( OperatingSystem system )
 		{
-			return CheckOperatingSystem( WindowsXP );
+			return CheckOperatingSystem( system, WindowsXP );
 		}
 		public static bool IsWindowsVistaOrLater( OperatingSystem system )
 		{
-			return CheckOperatingSystem( WindowsVista );
+			return CheckOperatingSystem( system, WindowsVista );
 		}
 		public static bool IsWindows7OrLater( OperatingSystem system )
 		{
-			return CheckOperatingSystem( Windows7 );
+			return CheckOperatingSystem( system, Windows7 );
 		}
 
 		public static bool CheckOperatingSystem( OperatingSystem requiredMinimalOS )
 		{
+			return CheckOperatingSystem( Environment.OSVersion, requiredMinimalOS );
+		}
+		private static bool CheckOperatingSystem( OperatingSystem os, OperatingSystem requiredMinimalOS )
+		{
 			XArgCheck.VerifyNotNull( requiredMinimalOS );
-
-			OperatingSystem os = Environment.OSVersion;
 
 			return os.Platform == requiredMinimalOS.Platform && os.Version >= requiredMinimalOS.Version;
 		}
@@ -76,9 +78,13 @@ namespace XHelpers
 
 		public static void Verify( OperatingSystem requiredMinimalOS )
 		{
+			Verify( Environment.OSVersion, requiredMinimalOS );
+		}
+		private static void Verify( OperatingSystem system, OperatingSystem requiredMinimalOS )
+		{
 			XArgCheck.VerifyNotNull( requiredMinimalOS );
 
-			if( !CheckOperatingSystem( requiredMinimalOS ) )
+			if( !CheckOperatingSystem( system, requiredMinimalOS ) )
 				throw new XInvalidEnvironmentException(
 					String.Format(
 						"Operation is not supported in current environment.\r\nRequired minimal operating system is \"{0}\"."
@@ -105,19 +111,19 @@ namespace XHelpers
 		}
 		public static void VerifyIsWindows2KOrLater( OperatingSystem system )
 		{
-			Verify( Windows2K );
+			Verify( system, Windows2K );
 		}
 		public static void VerifyIsWindowsXPOrLater( OperatingSystem system )
 		{
-			Verify( WindowsXP );
+			Verify( system, WindowsXP );
 		}
 		public static void VerifyIsWindowsVistaOrLater( OperatingSystem system )
 		{
-			Verify( WindowsVista );
+			Verify( system, WindowsVista );
 		}
 		public static void VerifyIsWindows7OrLater( OperatingSystem system )
 		{
-			Verify( Windows7 );
+			Verify( system, Windows7 );
 		}
 	}
 }
