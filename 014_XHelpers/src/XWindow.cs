@@ -62,7 +62,7 @@ namespace XHelpers
 		/// Identifies the <see cref="ApplyWaitCursorWhenBusy"/> dependency property.
 		/// </summary>
 		[DefaultValue(_ApplyWaitCursorWhenBusyDefault_)]
-		public static readonly DependencyProperty ApplyWaitCursorWhenBusyProperty =				DependencyProperty.Register("ShowWaitCursorWhenBusy", typeof(Boolean), typeof(Window), new FrameworkPropertyMetadata(_ApplyWaitCursorWhenBusyDefault_));
+		public static readonly DependencyProperty ApplyWaitCursorWhenBusyProperty =				DependencyProperty.Register("ApplyWaitCursorWhenBusy", typeof(Boolean), typeof(Window), new FrameworkPropertyMetadata(_ApplyWaitCursorWhenBusyDefault_));
 		/// <summary>
 		/// Identifies the <see cref="GlassEffect"/> dependency property.
 		/// </summary>
@@ -319,6 +319,8 @@ namespace XHelpers
 
 			// Try to fit window into work area
 			TryFitIntoWorkArea();
+
+			UpdateSystemMenuCloseItem(this);
 		}
 
 		/// <summary>
@@ -375,7 +377,7 @@ namespace XHelpers
 		{ 
 			if(msg == Win32.WM_SYSCOMMAND)
 				if((UInt32)wParam == Win32.SC_CLOSE)
-					if(IsBusy || (IsEnabled == false)) // Block system menu Close item while window is busy or disabled
+					if(DetectCanClose(this) == false) // Block system menu Close item while window can not be closed
 					{
 						XSound.PlayDisabled();
 						handled = true;
@@ -739,7 +741,7 @@ namespace XHelpers
 		/// Updates the <b>System Menu Close item</b> on the basis of window state.
 		/// </summary>
 		/// <param name="window">Window to be effected.</param>
-		public static void UpdateSystemMenuCloseItem(Window window)						{ EnableSystemMenuCloseItem(window, DetectCanClose(window)); }
+		public static void UpdateSystemMenuCloseItem(Window window)						{ if(GetHandle(window) != IntPtr.Zero) EnableSystemMenuCloseItem(window, DetectCanClose(window)); }
 		/// <summary>
 		/// Determines whether the window can be closed.
 		/// </summary>
