@@ -146,7 +146,7 @@ namespace XHelpers
         {
             VerifyNotNull(type);
 
-            if (!type.IsByRef)
+            if (type.IsValueType)
                 throw new XArgumentTypeException(string.Format("Type \"{0}\" is not reference type.", type));
         }
 
