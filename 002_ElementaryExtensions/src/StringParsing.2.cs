@@ -1,7 +1,0 @@
-using System.Security.Permissions;
-
-using Microsoft.Win32;
-
-namespace ElementaryExtensions
-{
-}
