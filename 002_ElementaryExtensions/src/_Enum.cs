@@ -193,7 +193,7 @@ namespace ElementaryExtensions
 				try
 				{
 					if (!CheckValue_Obj(Enum.Parse(type, item, ((options & ЄEnumParsingOptions.IgnoreCase) != 0))))
-						throw new ЄValueParsingException(string.Format("Value '{0}' is not defined in {1}.", item, type));
+						throw new ЄValueParsingException(string.Format(REnum.msg_UndefinedValue, item, type));
 				}
 				catch (ArgumentException e)
 				{

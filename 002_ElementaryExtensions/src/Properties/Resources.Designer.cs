@@ -143,6 +143,9 @@ namespace ElementaryExtensions.Properties
         /// <summary>Looks up a localized string similar to A sole value was expected for the enumeration.</summary>
         internal static string msg_SoleValueExpected { get { return ResourceManager.GetString("msg_SoleValueExpected", Culture); } }
 
+        /// <summary>Looks up a localized string similar to Value '{0}' is not defined in {1}.</summary>
+        internal static string msg_UndefinedValue { get { return ResourceManager.GetString("msg_UndefinedValue", Culture); } }
+
     }
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
