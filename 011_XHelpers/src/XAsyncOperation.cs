@@ -313,8 +313,8 @@ public class XAsyncOperation
           _State_ = XAsyncOperationState.Started;
           _StartedEvent_.Set ();
         }
-      if (callback is XMultiargDelegate mDegate)
-        mDegate (parameters);
+      if (callback is XMultiargDelegate multiargDelegate)
+        multiargDelegate (parameters);
       else
         ((Action) callback) ();
     } /*DoOperation*/
