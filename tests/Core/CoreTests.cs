@@ -85,6 +85,15 @@ namespace ProofsAndAlgorithms.Tests.Core
         }
 
         [Fact]
+        public void ReferenceTypeChecksAcceptClassesAndRefuseValueTypes()
+        {
+            XArgCheck.VerifyTypeIsByRef(typeof(string));
+            XGenericTypeCheck.VerifyIsByRef(typeof(string));
+            Assert.Throws<XArgumentTypeException>(() => XArgCheck.VerifyTypeIsByRef(typeof(int)));
+            Assert.Throws<XGenericTypeException>(() => XGenericTypeCheck.VerifyIsByRef(typeof(int)));
+        }
+
+        [Fact]
         public void UnhandledExceptionReachesTheFatalErrorReport()
         {
             string report = null;
